@@ -6,8 +6,8 @@ namespace Plugin
 		/// <summary>
 		/// Sentry DSN and log-server address are fixed at build time.
 		/// </summary>
-		public const string SentryDsn = "<your_sentry_dsn>";
-		public const string ElkUrl = "https://elk.example";
+		public const string SentryDsn = "http://public@localhost:9000/1";
+		public const string ElkUrl = "http://localhost:9200/";
 
 		public const string ReleaseVersion = "3.15.0.9742";
 		/// <summary>

@@ -7,6 +7,7 @@ using Plugin.Extensions;
 using Resto.Front.Api;
 using Resto.Front.Api.Attributes;
 using Sentry.Serilog;
+using Serilog;
 
 namespace Plugin
 {
@@ -51,7 +52,7 @@ namespace Plugin
 				.Enrich.WithProperty("SourceName", Consts.SourceName)
 				.Enrich.WithProperty("ReleaseVersion", Consts.ReleaseVersion)
 				.Enrich.WithProperty("ReleaseType", Consts.ReleaseType)
-				.WriteTo.Http(httpLogUrl)
+				.WriteTo.Http(httpLogUrl, null)
 				.WriteTo.Sentry(item =>
 					{
 						item.Dsn = Consts.SentryDsn;

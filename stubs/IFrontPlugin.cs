@@ -1,0 +1,9 @@
+// Stand-in for the host's API, not served.
+using System;
+
+namespace Resto.Front.Api
+{
+	public interface IFrontPlugin : IDisposable
+	{
+	}
+}
