@@ -10,12 +10,12 @@ namespace SailPlayPlugin
 		public static void Run(Stack<IDisposable> subscriptions, string projectName, string releaseType, string releaseVersion)
 		{
 			_projectName = projectName;
-			PluginContext.Log.Information("{ProjectName} {ReleaseVersion} ({ReleaseType}) started.", projectName, releaseVersion, releaseType);
+			PluginContext.Log.Information("{ProjectName:l} {ReleaseVersion:l} ({ReleaseType:l}) started.", projectName, releaseVersion, releaseType);
 		}
 
 		public static void Stop()
 		{
-			PluginContext.Log.Information("{ProjectName} stopped.", _projectName);
+			PluginContext.Log.Information("{ProjectName:l} stopped.", _projectName);
 		}
 	}
 }
