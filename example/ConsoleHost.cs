@@ -6,19 +6,12 @@ namespace Example
 	/// <summary>
 	/// The host's part: its log on the console, and a terminal and restaurant from the command line.
 	/// </summary>
-	public class ConsoleHost : ILog, IOperationService, ITerminal, IRestaurant
+	public class ConsoleHost(string[] args) : ILog, IOperationService, ITerminal, IRestaurant
 	{
-		private readonly string[] _args;
-
-		public ConsoleHost(string[] args)
-		{
-			_args = args;
-		}
-
 		public Guid Id { get; } = Guid.NewGuid();
-		string ITerminal.Name => _args[0];
-		string IRestaurant.Name => _args[1];
-		public string DepartmentCode => _args[2];
+		string ITerminal.Name => args[0];
+		string IRestaurant.Name => args[1];
+		public string DepartmentCode => args[2];
 
 		public void Info(string message) => Console.WriteLine("INFO " + message);
 		public void Warn(string message) => Console.WriteLine("WARN " + message);

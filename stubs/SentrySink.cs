@@ -29,7 +29,6 @@ namespace Sentry.Serilog
 			if (logEvent.Level >= _options.MinimumBreadcrumbLevel) SentrySdk.AddBreadcrumb(message, level: (BreadcrumbLevel)(level - 1));
 		}
 
-		// Closing the SDK flushes what is not yet sent.
 		public void Dispose()
 		{
 			_sdk.Dispose();

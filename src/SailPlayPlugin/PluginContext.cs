@@ -6,9 +6,6 @@ namespace SailPlayPlugin
 	{
 		public static ILogger Log { get; private set; }
 
-		/// <summary>
-		/// Takes the Serilog logger that EntryPoint built just before.
-		/// </summary>
 		public static void Initialize()
 		{
 			Log = Serilog.Log.Logger;
