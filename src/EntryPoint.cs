@@ -45,14 +45,12 @@ namespace Plugin
 
 		private static void InitializeLogger()
 		{
-			var httpLogUrl = Consts.ElkUrl;
-
 			Serilog.Log.Logger = new Serilog.LoggerConfiguration()
 				.Enrich.WithProperty("ProjectName", Consts.ProjectName)
 				.Enrich.WithProperty("SourceName", Consts.SourceName)
 				.Enrich.WithProperty("ReleaseVersion", Consts.ReleaseVersion)
 				.Enrich.WithProperty("ReleaseType", Consts.ReleaseType)
-				.WriteTo.Http(httpLogUrl, null)
+				.WriteTo.Http(Consts.ElkUrl, null)
 				.WriteTo.Sentry(item =>
 					{
 						item.Dsn = Consts.SentryDsn;
